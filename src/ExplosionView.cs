@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members or behaviour of its own.
+/// </summary>
+public class ExplosionView : MonoBehaviour {
+}
