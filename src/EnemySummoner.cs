@@ -240,9 +240,8 @@ public class EnemySummoner : MonoBehaviour
 	/// </summary>
 	EnemyType RandomizeEnemy()
 	{
-		// The int Range excludes its maximum, so this gives 1 to 99; 99 falls in the Enemy5 band,
-		// so the five bands get 30, 20, 20, 15 and 14 chances.
-		int randomizedInt = UnityEngine.Random.Range(1, 100);
+		// The int Range excludes its maximum, so this gives 1 to 100, one chance per percent.
+		int randomizedInt = UnityEngine.Random.Range(1, 101);
 		
 		// Each band ends at the running sum of the percentages, for example Enemy2 covers 31 to
 		// 50.

@@ -1,7 +1,5 @@
 using DG.Tweening;
-using GameCore;
 using UnityEngine;
-using CARTOON_SQ_FRAMEWORK;
 
 /// <summary>
 /// Rocket obstacle that flies along its local left axis at a fixed speed while its sprite child
@@ -62,6 +60,7 @@ public class RocketMovement : MonoBehaviour
         speed = maxSpeed;
         isAlreadyPaused = false;
         isStop = false;
+        SetRotation();
         UpRotation();
     }
 
@@ -74,7 +73,7 @@ public class RocketMovement : MonoBehaviour
         if(isStop)
             return;
 
-        if(Game.IsGameOver || Game.IsPaused)
+        if(GameCore.Game.IsGameOver || GameCore.Game.IsPaused)
         {
             if(!isAlreadyPaused)
             {
