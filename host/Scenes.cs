@@ -46,7 +46,7 @@ public static class Scenes
 			new[] { "poof", "idle", "walk", "jump_after", "startle" },
 			new[] { "poof", "idle", "attack" },
 		};
-		Dictionary<string, float> lengths = new Dictionary<string, float> { { "poof", 0.5f }, { "idle", 1f }, { "walk", 0.6f }, { "jump_after", 0.3f }, { "eat", 0.8f }, { "startle", 1f }, { "attack", 0.4f } };
+		Dictionary<string, float> lengths = new Dictionary<string, float> { { "poof", 0.5f }, { "idle", 1f }, { "walk", 1f }, { "jump_after", 0.3f }, { "eat", 0.8f }, { "startle", 1f }, { "attack", 0.4f } };
 		for (int n = 1; n <= 5; n++)
 		{
 			foreach (string clip in enemyClips[n - 1])
@@ -140,6 +140,8 @@ public static class Scenes
 		Core = Make<GameCore>("GameCore");
 		Core.gamePlay = Make("GamePlay");
 
+		// The hero walks before the camera follows it, in the same frame.
+		BuildHero();
 		MainCamera = MakeCamera();
 		CameraMovement = MainCamera.gameObject.AddComponent<CameraMovementController>();
 		CameraMovement.scrollBounds = new Rect(-8f, -4.8f, 16f, 9.6f);
@@ -147,7 +149,6 @@ public static class Scenes
 		Tk2dCameraController cameraController = MainCamera.gameObject.AddComponent<Tk2dCameraController>();
 		cameraController.camera = toolkitCamera;
 
-		BuildHero();
 		CameraMovement.cameraTarget = Core.hero.gameObject;
 		BuildCandies();
 		BuildEnemies();

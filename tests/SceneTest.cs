@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -41,6 +42,57 @@ public abstract class SceneTest : IDisposable
 		Commands.Wait(0.1f);
 	}
 
+	/// <summary>Runs frames until the condition holds; false if it never did within the time.</summary>
+	protected static bool WaitUntil(Func<bool> condition, float seconds)
+	{
+		for (float waited = 0; waited < seconds; waited += Engine.FrameTime)
+		{
+			if (condition())
+			{
+				return true;
+			}
+			Commands.Wait(Engine.FrameTime);
+		}
+		return condition();
+	}
+
+	/// <summary>The summoned enemies' views.</summary>
+	protected static List<MonoBehaviour> Summoned()
+	{
+		List<MonoBehaviour> views = new List<MonoBehaviour>();
+		foreach (GameObject enemy in GameCore.Game.Enemies)
+		{
+			foreach (MonoBehaviour view in new MonoBehaviour[] { enemy.GetComponent<Enemy1View>(), enemy.GetComponent<Enemy2View>(), enemy.GetComponent<Enemy3View>(), enemy.GetComponent<Enemy4View>(), enemy.GetComponent<Enemy5View>() })
+			{
+				if (view != null && (bool)view.GetType().GetField("isSummoned").GetValue(view))
+				{
+					views.Add(view);
+				}
+			}
+		}
+		return views;
+	}
+
+	/// <summary>Summons one enemy of the type and returns its view.</summary>
+	protected static T Summon<T>(EnemyType type) where T : MonoBehaviour
+	{
+		List<MonoBehaviour> before = Summoned();
+		EnemySummoner.SummonEnemy(type);
+		foreach (MonoBehaviour view in Summoned())
+		{
+			if (!before.Contains(view))
+			{
+				return (T)view;
+			}
+		}
+		return null;
+	}
+
+	protected static HeroView Hero
+	{
+		get { return GameCore.Hero; }
+	}
+
 	protected void Click(string button)
 	{
 		Assert.Null(Commands.Click(button));
@@ -50,13 +102,18 @@ public abstract class SceneTest : IDisposable
 	protected string Printed()
 	{
 		string text = output.ToString();
+		everything += text;
 		output.GetStringBuilder().Clear();
 		return text;
 	}
 
+	string everything = "";
+
+	/// <summary>A script's exception, logged by the engine stand-in as Unity does, fails the test.</summary>
 	public void Dispose()
 	{
 		Console.SetOut(console);
 		File.Delete(prefsFile);
+		Assert.DoesNotContain("Exception", everything + Printed());
 	}
 }
