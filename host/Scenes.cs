@@ -207,11 +207,12 @@ public static class Scenes
 
 	static void BuildEnemies()
 	{
-		GameObject smoke = Engine.Prefab(Make("Smoke"));
+		GameObject smoke = Make("Smoke");
 		SmokeController smokeController = smoke.AddComponent<SmokeController>();
 		smokeController.cloud1 = Make<ParticleSystem>("Cloud1", smoke);
 		smokeController.cloud2 = Make<ParticleSystem>("Cloud2", smoke);
 		smokeController.cloud1.duration = smokeController.cloud2.duration = 0.5f;
+		Engine.Prefab(smoke);
 
 		GameObject projectile = Engine.Prefab(Make("Projectile"));
 		projectile.AddComponent<ProjectileView>().scrollBounds = new Rect(-9f, -6f, 18f, 12f);

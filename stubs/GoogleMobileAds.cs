@@ -38,7 +38,7 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			Console.WriteLine("ad: banner " + adUnitId + " loaded");
+			Console.WriteLine("ad: banner loaded for unit " + adUnitId);
 		}
 
 		public void Show()
@@ -65,7 +65,7 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			Console.WriteLine("ad: interstitial " + adUnitId + " requested");
+			Console.WriteLine("ad: interstitial requested for unit " + adUnitId);
 			if (OnAdLoaded != null)
 			{
 				OnAdLoaded(this, EventArgs.Empty);

@@ -118,7 +118,7 @@ public class GameRulesTests : SceneTest
 			Printed();
 			GameCore.StartGame();
 			GameCore.Game.IsGameOver = true;
-			bool requested = Printed().Contains("ad: interstitial interstitial requested");
+			bool requested = Printed().Contains("ad: interstitial requested");
 			sinceRequest = requested ? 0 : sinceRequest + 1;
 			requests += requested ? 1 : 0;
 			Assert.True(sinceRequest < 4);

@@ -25,6 +25,11 @@ namespace UnityEngine
 			get { return objects.ToArray(); }
 		}
 
+		internal static List<GameObject> SceneObjects
+		{
+			get { return objects; }
+		}
+
 		/// <summary>Registers the code that builds a scene, as a scene file would be in Unity.</summary>
 		public static void AddLevel(string levelName, Action build)
 		{
@@ -407,12 +412,16 @@ namespace UnityEngine
 			return behaviours;
 		}
 
+		/// <summary>The behaviours of the objects that are active when the phase begins.</summary>
 		static List<MonoBehaviour> Behaviours()
 		{
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in objects.ToArray())
+			foreach (GameObject gameObject in objects)
 			{
-				behaviours.AddRange(BehavioursOf(gameObject));
+				if (gameObject.activeInHierarchy)
+				{
+					behaviours.AddRange(BehavioursOf(gameObject));
+				}
 			}
 			return behaviours;
 		}

@@ -164,7 +164,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (GameObject gameObject in Engine.Objects)
+				foreach (GameObject gameObject in Engine.SceneObjects)
 				{
 					if (gameObject.tag == "MainCamera" && gameObject.activeInHierarchy && gameObject.GetComponent<Camera>() != null)
 					{
