@@ -130,6 +130,9 @@ public static class Commands
 			shown.Add("death flash");
 		}
 		lines.Add("showing: " + string.Join(", ", shown));
+		Vector3 low = Scenes.MainCamera.ScreenToWorldPoint(new Vector3(0, 0));
+		Vector3 high = Scenes.MainCamera.ScreenToWorldPoint(new Vector3(Scenes.MainCamera.pixelWidth, Scenes.MainCamera.pixelHeight));
+		lines.Add(string.Format(CultureInfo.InvariantCulture, "view x {0:F2} to {1:F2}, y {2:F2} to {3:F2}", low.x, high.x, low.y, high.y));
 
 		foreach (GameObject gameObject in Engine.Objects)
 		{

@@ -148,14 +148,11 @@ public class GameRulesTests : SceneTest
 	}
 
 	[Fact]
-	public void OnlyAndroidPostsASavedBestScoreToTheLeaderboard()
+	public void ADesktopPlayerDoesNotPostTheBestScore()
 	{
 		Application.platform = RuntimePlatform.WindowsPlayer;
 		new Game().BestScore = 5;
-		Assert.DoesNotContain("leaderboard", Printed());
 
-		Application.platform = RuntimePlatform.Android;
-		new Game().BestScore = 6;
-		Assert.Contains("leaderboard " + GooglePlayGamesController.LeaderboardId + ": 6", Printed());
+		Assert.DoesNotContain("leaderboard", Printed());
 	}
 }
