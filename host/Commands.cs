@@ -121,6 +121,10 @@ public static class Commands
 		{
 			shown.Add("dark overlay");
 		}
+		if (ScreenController.GetScreen(ScreenKey.ScoreHUD).GetComponent<ScoreHUDController>().ZensaViaLogo.activeInHierarchy)
+		{
+			shown.Add("logo");
+		}
 		if (Scenes.GameOver.newRecord.activeInHierarchy)
 		{
 			shown.Add("new record badge");
