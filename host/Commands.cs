@@ -159,13 +159,9 @@ public static class Commands
 			}
 		}
 
-		foreach (GameObject enemy in GameCore.Game.Enemies)
+		foreach (MonoBehaviour view in SummonedEnemies())
 		{
-			MonoBehaviour view = EnemyView(enemy);
-			if ((bool)view.GetType().GetField("isSummoned").GetValue(view))
-			{
-				lines.Add("enemy " + view.GetType().Name + " at " + enemy.transform.position + ", " + view.GetType().GetField("currentBehavior").GetValue(view));
-			}
+			lines.Add("enemy " + view.GetType().Name + " at " + view.transform.position + ", " + view.GetType().GetField("currentBehavior").GetValue(view));
 		}
 
 		foreach (GameObject gameObject in Engine.Objects)
@@ -186,10 +182,20 @@ public static class Commands
 		return lines;
 	}
 
-	static MonoBehaviour EnemyView(GameObject enemy)
+	/// <summary>The views of the summoned enemies, whichever of the five kinds each is.</summary>
+	public static List<MonoBehaviour> SummonedEnemies()
 	{
-		return (MonoBehaviour)enemy.GetComponent<Enemy1View>() ?? (MonoBehaviour)enemy.GetComponent<Enemy2View>() ?? (MonoBehaviour)enemy.GetComponent<Enemy3View>()
-			?? (MonoBehaviour)enemy.GetComponent<Enemy4View>() ?? enemy.GetComponent<Enemy5View>();
+		List<MonoBehaviour> views = new List<MonoBehaviour>();
+		foreach (GameObject enemy in GameCore.Game.Enemies)
+		{
+			MonoBehaviour view = (MonoBehaviour)enemy.GetComponent<Enemy1View>() ?? (MonoBehaviour)enemy.GetComponent<Enemy2View>() ?? (MonoBehaviour)enemy.GetComponent<Enemy3View>()
+				?? (MonoBehaviour)enemy.GetComponent<Enemy4View>() ?? enemy.GetComponent<Enemy5View>();
+			if ((bool)view.GetType().GetField("isSummoned").GetValue(view))
+			{
+				views.Add(view);
+			}
+		}
+		return views;
 	}
 
 	static string ClipName(tk2dSpriteAnimator animator)

@@ -59,18 +59,7 @@ public abstract class SceneTest : IDisposable
 	/// <summary>The summoned enemies' views.</summary>
 	protected static List<MonoBehaviour> Summoned()
 	{
-		List<MonoBehaviour> views = new List<MonoBehaviour>();
-		foreach (GameObject enemy in GameCore.Game.Enemies)
-		{
-			foreach (MonoBehaviour view in new MonoBehaviour[] { enemy.GetComponent<Enemy1View>(), enemy.GetComponent<Enemy2View>(), enemy.GetComponent<Enemy3View>(), enemy.GetComponent<Enemy4View>(), enemy.GetComponent<Enemy5View>() })
-			{
-				if (view != null && (bool)view.GetType().GetField("isSummoned").GetValue(view))
-				{
-					views.Add(view);
-				}
-			}
-		}
-		return views;
+		return Commands.SummonedEnemies();
 	}
 
 	/// <summary>Summons one enemy of the type and returns its view.</summary>

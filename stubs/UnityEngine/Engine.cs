@@ -399,7 +399,7 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> BehavioursOf(GameObject gameObject)
+		internal static List<MonoBehaviour> BehavioursOf(GameObject gameObject)
 		{
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			foreach (Component component in gameObject.components)

@@ -9,8 +9,6 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float scale = 1;
-
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static double timeAsDouble { get; private set; }
@@ -21,17 +19,13 @@ namespace UnityEngine
 			get { return (float)timeAsDouble; }
 		}
 
-		public static float timeScale
-		{
-			get { return scale; }
-			set { scale = value; }
-		}
+		public static float timeScale { get; set; } = 1;
 
 		internal static void Advance(float frameTime)
 		{
 			frameCount++;
 			unscaledDeltaTime = frameTime;
-			deltaTime = frameTime * scale;
+			deltaTime = frameTime * timeScale;
 			timeAsDouble += deltaTime;
 		}
 	}
