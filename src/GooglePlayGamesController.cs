@@ -9,16 +9,16 @@ public static class GooglePlayGamesController
 
 	public static void PostScoreToLeaderboard(int score)
 	{
-		PlayGamesPlatform.Instance.ReportScore(score, LeaderboardId, null);
+		PlayGamesPlatform.Instance.ReportScore(score, LeaderboardId);
 	}
 
 	public static void UnlockAchievement(AchievementType achievement)
 	{
-		PlayGamesPlatform.Instance.ReportProgress(achievement.ToString(), 100.0, null);
+		PlayGamesPlatform.Instance.ReportProgress(achievement.ToString(), 100.0);
 	}
 
 	public static void IncrementAchievement(AchievementType achievement)
 	{
-		PlayGamesPlatform.Instance.IncrementAchievement(achievement.ToString(), 1, null);
+		PlayGamesPlatform.Instance.IncrementAchievement(achievement.ToString(), 1);
 	}
 }

@@ -19,9 +19,6 @@ public class HeroView : MonoBehaviour
 	[HideInInspector]
 	public bool					isInGhostMode;
 
-	[HideInInspector]
-	public string				currentBehavior;
-
 	Vector3						startPosition;
 	float						superSpeedTime;
 	float						ghostModeTime;
@@ -60,7 +57,6 @@ public class HeroView : MonoBehaviour
 	/// </summary>
 	public void ShowBehavior(string behavior)
 	{
-		currentBehavior						= behavior;
 		heroSprite.Play(behavior);
 		heroSprite.AnimationCompleted		= behavior == HeroBehavior.EAT ? FinishEating : null;
 	}

@@ -12,7 +12,6 @@ namespace Facebook
 	public class FBResult
 	{
 		public string Error;
-		public string Text;
 	}
 
 	public static class FB
@@ -59,7 +58,7 @@ namespace Facebook
 			callback(result);
 		}
 
-		public static void Feed(string toId = "", string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", Dictionary<string, string[]> properties = null, FacebookDelegate callback = null)
+		public static void Feed(string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", Dictionary<string, string[]> properties = null)
 		{
 			string post = linkName + ": " + linkDescription + " (" + link + ")";
 			posts.Add(post);

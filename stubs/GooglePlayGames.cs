@@ -12,36 +12,25 @@ namespace GooglePlayGames
 		public readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 		public readonly Dictionary<string, double> progress = new Dictionary<string, double>();
 
-		public void ReportScore(long score, string leaderboardId, Action<bool> callback)
+		public void ReportScore(long score, string leaderboardId)
 		{
 			scores.TryGetValue(leaderboardId, out long best);
 			scores[leaderboardId] = Math.Max(best, score);
 			Console.WriteLine("leaderboard " + leaderboardId + ": " + score);
-			Done(callback);
 		}
 
 		/// <summary>Progress in percent; 100 unlocks.</summary>
-		public void ReportProgress(string achievementId, double percent, Action<bool> callback)
+		public void ReportProgress(string achievementId, double percent)
 		{
 			progress[achievementId] = percent;
 			Console.WriteLine("achievement " + achievementId + (percent >= 100 ? " unlocked" : ": " + percent + "%"));
-			Done(callback);
 		}
 
-		public void IncrementAchievement(string achievementId, int steps, Action<bool> callback)
+		public void IncrementAchievement(string achievementId, int steps)
 		{
 			progress.TryGetValue(achievementId, out double done);
 			progress[achievementId] = done + steps;
 			Console.WriteLine("achievement " + achievementId + " +" + steps + " (" + (done + steps) + ")");
-			Done(callback);
-		}
-
-		static void Done(Action<bool> callback)
-		{
-			if (callback != null)
-			{
-				callback(true);
-			}
 		}
 	}
 }

@@ -56,7 +56,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 		tk2dSpriteAnimationClip clip = Library.GetClipByName(name);
 		if (clip == null)
 		{
-			Debug.Log("Unable to find clip named '" + name + "' in library");
+			Debug.Log("No clip '" + name + "' among this animator's clips");
 			return;
 		}
 		currentClip = clip;

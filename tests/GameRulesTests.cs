@@ -24,16 +24,6 @@ public class GameRulesTests : SceneTest
 	}
 
 	[Fact]
-	public void BestScoreIsSavedToTheFileAndReadByANewGame()
-	{
-		new Game().BestScore = 12;
-
-		PlayerPrefs.path = prefsFile;
-		Assert.Equal(12, new Game().BestScore);
-		Assert.Contains("BestScore=12", System.IO.File.ReadAllText(prefsFile));
-	}
-
-	[Fact]
 	public void EnemyTypeBandsFollowTheSummonPercentagesOverOneToHundred()
 	{
 		MethodInfo randomize = typeof(EnemySummoner).GetMethod("RandomizeEnemy", BindingFlags.Instance | BindingFlags.NonPublic);

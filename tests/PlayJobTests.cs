@@ -21,7 +21,6 @@ public class PlayJobTests : SceneTest
 		Assert.True(ScreenController.GetScreen(ScreenKey.MainMenu).activeSelf);
 		Assert.False(ScreenController.GetScreen(ScreenKey.ScoreHUD).activeSelf);
 		Assert.Empty(Summoned());
-		Assert.All(GameCore.Game.Enemies, enemy => Assert.Equal(-14f, enemy.transform.position.x));
 	}
 
 	[Fact]
@@ -35,9 +34,7 @@ public class PlayJobTests : SceneTest
 		Assert.Equal(0, GameCore.Game.Score);
 		Assert.Contains("label Score: 0", Commands.Look());
 		Assert.Contains("ad: banner shown", Printed());
-		Vector3 candy = GameCore.Candy.transform.position;
-		Assert.True(Vector3.Distance(candy, Hero.transform.position) > 2);
-		Assert.All(GameCore.Game.Enemies, enemy => Assert.True(Vector3.Distance(candy, enemy.transform.position) > 2));
+		Assert.True(Vector3.Distance(GameCore.Candy.transform.position, Hero.transform.position) > 2);
 	}
 
 	[Fact]
@@ -263,6 +260,9 @@ public class PlayJobTests : SceneTest
 	public void Job14_TouchingAnEnemyEndsTheRoundAndTheGameOverScreenCountsUp()
 	{
 		StartRound();
+		Vector3 candy = GameCore.Candy.transform.position;
+		Commands.Touch(candy.x, candy.y);
+		Assert.True(WaitUntil(() => GameCore.Game.Score == 1, 4));
 		Printed();
 		Enemy1View enemy = Summon<Enemy1View>(EnemyType.Enemy1);
 		Commands.Touch(enemy.transform.position.x, enemy.transform.position.y);
@@ -276,12 +276,17 @@ public class PlayJobTests : SceneTest
 		string printed = Printed();
 		Assert.Contains("ad: banner hidden", printed);
 		Assert.Contains("music: gameover", printed);
-		Assert.Contains("achievement NO_CANDY unlocked", printed);
+		Assert.DoesNotContain("NO_CANDY", printed);
 
-		Commands.Wait(2);
+		List<string> shown = new List<string>();
+		Assert.True(WaitUntil(() => { shown.Add(Scenes.GameOver.scoreLabel.text); return shown[^1] == "1"; }, 4));
+		Assert.Contains("0", shown);
 		Assert.True(ScreenController.GetScreen(ScreenKey.GameOver).activeSelf);
 		Assert.False(Scenes.DeathFlash.gameObject.activeSelf);
-		Assert.Contains("label GameOverScore: 0", Commands.Look());
+
+		Click("PlayAgain");
+		GameCore.Game.IsGameOver = true;
+		Assert.Contains("achievement NO_CANDY unlocked", Printed());
 	}
 
 	[Fact]

@@ -74,7 +74,7 @@ namespace UnityEngine
 		{
 			if (!levels.ContainsKey(levelName))
 			{
-				Debug.Log("Level '" + levelName + "' couldn't be loaded because it has not been added");
+				Debug.Log("No level named '" + levelName + "' in this build; nothing loaded");
 				return;
 			}
 			pendingLevel = levelName;
