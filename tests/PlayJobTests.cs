@@ -260,9 +260,7 @@ public class PlayJobTests : SceneTest
 	public void Job14_TouchingAnEnemyEndsTheRoundAndTheGameOverScreenCountsUp()
 	{
 		StartRound();
-		Vector3 candy = GameCore.Candy.transform.position;
-		Commands.Touch(candy.x, candy.y);
-		Assert.True(WaitUntil(() => GameCore.Game.Score == 1, 4));
+		EatTheCandy();
 		Printed();
 		Enemy1View enemy = Summon<Enemy1View>(EnemyType.Enemy1);
 		Commands.Touch(enemy.transform.position.x, enemy.transform.position.y);
@@ -293,9 +291,7 @@ public class PlayJobTests : SceneTest
 	public void Job15_ANewRecordShowsTheBadgeAndIsSavedAndPosted()
 	{
 		StartRound();
-		Vector3 candy = GameCore.Candy.transform.position;
-		Commands.Touch(candy.x, candy.y);
-		Assert.True(WaitUntil(() => GameCore.Game.Score == 1, 4));
+		EatTheCandy();
 		Printed();
 		GameCore.Game.IsGameOver = true;
 		Commands.Wait(3);

@@ -42,6 +42,14 @@ public abstract class SceneTest : IDisposable
 		Commands.Wait(0.1f);
 	}
 
+	/// <summary>Walks the hero onto the candy and waits for the point it scores.</summary>
+	protected static void EatTheCandy()
+	{
+		Vector3 candy = GameCore.Candy.transform.position;
+		Commands.Touch(candy.x, candy.y);
+		Assert.True(WaitUntil(() => GameCore.Game.Score == 1, 4));
+	}
+
 	/// <summary>Runs frames until the condition holds; false if it never did within the time.</summary>
 	protected static bool WaitUntil(Func<bool> condition, float seconds)
 	{
