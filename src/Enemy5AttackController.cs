@@ -56,6 +56,10 @@ public class Enemy5AttackController : MonoBehaviour
 		// frame.
 		yield return new WaitForSeconds(attackDelay);
 		
+		// A pause holds the loop, so the shot is fired once the game resumes.
+		while(GameCore.Game.IsPaused)
+			yield return null;
+		
 		ExecuteAttack();
 	}
 	
@@ -69,8 +73,8 @@ public class Enemy5AttackController : MonoBehaviour
 		// the game is over or paused, so the enemy should not attack.
 		if(GameCore.Game.IsGameOver || GameCore.Game.IsPaused)
 		{
-			// Returning here ends the loop for good, because only ExecuteAttack restarts Attack;
-			// nothing shown resumes it after a pause.
+			// Returning here ends the loop for good, because only ExecuteAttack restarts Attack; the
+			// next summon starts a new one.
 			return;
 		}
 

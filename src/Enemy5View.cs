@@ -77,6 +77,9 @@ public class Enemy5View : MonoBehaviour
 	{
 		isSummoned = false;
 		this.transform.position = initialPosition;
+		// The attack loop runs on this view and on the attack controller; a parked enemy keeps none.
+		StopAllCoroutines();
+		enemy5AttackController.StopAllCoroutines();
 	}
 
 	/// <summary>

@@ -62,6 +62,7 @@ public class GameOverScreenController : MonoBehaviour {
     {
         okToAnimateLabels = false;
         alreadyShown = false;
+        scoreCounter = 0;
         scoreLabel.text = string.Format("");
         newRecord.SetActive(false);
     }

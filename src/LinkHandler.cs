@@ -22,7 +22,7 @@ public class LinkHandler : MonoBehaviour {
 	}
 
 	public void OnPlusButtonClick(){
-		Application.OpenURL("http://www.zensavia.com?utm_source=candy?&utm_medium=plus&utm_campaign=candy");
+		Application.OpenURL("http://www.zensavia.com?utm_source=candy&utm_medium=plus&utm_campaign=candy");
 	}
 
 	/// <summary>

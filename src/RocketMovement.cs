@@ -65,8 +65,8 @@ public class RocketMovement : MonoBehaviour
     }
 
     /// <summary>
-    /// isStop is checked first, so a stopped rocket never pauses its particles; the pause check
-    /// runs only once until Initialize clears the flag.
+    /// isStop is checked first, so a stopped rocket never pauses its particles; they are paused
+    /// once per pause and play again when the game resumes.
     /// </summary>
     void Update()
     {
@@ -81,6 +81,12 @@ public class RocketMovement : MonoBehaviour
                 isAlreadyPaused = true;
             }
             return;
+        }
+
+        if(isAlreadyPaused)
+        {
+            particle.Play();
+            isAlreadyPaused = false;
         }
 
         Follow();

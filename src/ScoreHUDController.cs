@@ -151,6 +151,7 @@ public class ScoreHUDController : MonoBehaviour
 	public void ShowScoreLabel()
 	{
 		this.gameObject.SetActive(true);
+		transform.position = showPosition;
 		// The banner follows the HUD's visibility, so every show or hide of the score shows or
 		// hides the ad as well.
 		GoogleMobileAdsScript.ShowBanner();

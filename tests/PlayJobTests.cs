@@ -34,6 +34,7 @@ public class PlayJobTests : SceneTest
 		Assert.Equal(0, GameCore.Game.Score);
 		Assert.Contains("label Score: 0", Commands.Look());
 		Assert.Contains("ad: banner shown", Printed());
+		Assert.Equal(0f, ScreenController.GetScreen(ScreenKey.ScoreHUD).transform.position.x);
 		Assert.True(Vector3.Distance(GameCore.Candy.transform.position, Hero.transform.position) > 2);
 	}
 
@@ -201,6 +202,21 @@ public class PlayJobTests : SceneTest
 		GameObject first = Projectiles()[0];
 		Assert.True(WaitUntil(() => !Projectiles().Contains(first), 8));
 		Assert.DoesNotContain(first, GameCore.Game.GameplayObjects);
+
+		float delay = enemy.enemy5AttackController.attackDelay;
+		GameCore.Game.IsPaused = true;
+		Commands.Wait(delay + 0.5f);
+		Printed();
+		GameCore.Game.IsPaused = false;
+		Assert.True(WaitUntil(() => Printed().Contains("sound: pop"), delay + 0.5f));
+
+		Hero.ActivateGhostMode();
+		GameCore.UnSummonAllEnemies();
+		Commands.Wait(1);
+		Summon<Enemy5View>(EnemyType.Enemy5);
+		Printed();
+		Commands.Wait(3 * delay);
+		Assert.InRange(Printed().Split("sound: pop").Length - 1, 2, 3);
 	}
 
 	static List<GameObject> Projectiles()
@@ -251,6 +267,11 @@ public class PlayJobTests : SceneTest
 		Assert.Equal(1, mostFlying);
 
 		Assert.True(WaitUntil(() => (rocket = Scenes.Rockets.Find(r => r.gameObject.activeSelf)) != null, 11));
+		GameCore.Game.IsPaused = true;
+		Commands.Wait(0.1f);
+		GameCore.Game.IsPaused = false;
+		Commands.Wait(0.1f);
+		Assert.True(rocket.particle.isPlaying);
 		Vector3 meet = rocket.transform.position + rocket.transform.rotation * Vector3.left * 6;
 		Commands.Touch(meet.x, meet.y);
 		Assert.True(WaitUntil(() => GameCore.Game.IsGameOver, 4));
@@ -268,8 +289,11 @@ public class PlayJobTests : SceneTest
 		Commands.Wait(0.1f);
 
 		Assert.Equal("hero_dead", Hero.heroSprite.CurrentClip.name);
-		Assert.NotEqual(-500f, Scenes.MainCamera.transform.position.z);
 		Assert.Equal(1f, Scenes.DeathFlash.value);
+		List<Vector3> camera = new List<Vector3>();
+		WaitUntil(() => { camera.Add(Scenes.MainCamera.transform.position); return false; }, 0.6f);
+		Assert.All(camera, at => Assert.Equal(-500f, at.z));
+		Assert.InRange(System.Linq.Enumerable.Max(camera, at => Vector3.Distance(at, camera[^1])), 0.2f, 1f);
 		Assert.False(ScreenController.GetScreen(ScreenKey.ScoreHUD).activeSelf);
 		string printed = Printed();
 		Assert.Contains("ad: banner hidden", printed);

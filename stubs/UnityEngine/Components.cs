@@ -24,6 +24,12 @@ namespace UnityEngine
 			gameObject.AddComponent<Renderer>();
 		}
 
+		/// <summary>True while playing and not paused.</summary>
+		public bool isPlaying
+		{
+			get { return playing && !paused; }
+		}
+
 		public void Play()
 		{
 			if (!paused)
