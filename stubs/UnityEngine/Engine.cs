@@ -305,7 +305,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour behaviour in BehavioursOf(gameObject))
 			{
 				behaviour.SetEnabledState(false);
-				behaviour.coroutines.Clear();
+				behaviour.StopAllCoroutines();
 			}
 			foreach (GameObject child in gameObject.children.ToArray())
 			{
