@@ -165,7 +165,7 @@ public class CandyView : MonoBehaviour
 			collidedObject.gameObject.GetComponent<Enemy2View>().candyParticle.GetComponent<ParticleSystem>().Play();
 			collidedObject.gameObject.GetComponent<Enemy2View>().candyParticle.GetComponent<ParticleSystem>().renderer.sortingOrder = 30;
 			ShowPoint(false, collidedObject.transform.position);
-			// Score can drop below zero here, since nothing in this method stops it.
+			// Game clamps the score at 0, so this never takes it below zero.
 			GameCore.Game.Score--;
 			RandomizePosition();
 			EnemySummoner.SummonEnemy(EnemyType.None);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /*
 Name 		: Enemy1View
-Class 		: MonoBaheviour
+Class 		: MonoBehaviour
 Purpose 	: Handles Enemy1 View...Shows what animation will be played depending on state...
 
 --->The word Enemy on the animations is formatted since it has a behavior of having different variants

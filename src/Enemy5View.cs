@@ -68,7 +68,7 @@ public class Enemy5View : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Un summon the currentl Enemy.
+	/// Unsummons the current Enemy.
 	/// This method sets the initial position of the gameobject to the
 	/// left (unreachable part) part of the play field and indicates
 	/// that the object is no longer in the game field.

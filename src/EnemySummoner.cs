@@ -37,7 +37,7 @@ public class EnemySummoner : MonoBehaviour
 	
 	public static EnemySummoner instance = null;
 
-	public static RocketTimer RocketTime
+	public static RocketTimer RocketTimer
 	{
 		get{ return instance.rocketTimer; }
 	}
@@ -65,7 +65,7 @@ public class EnemySummoner : MonoBehaviour
 	public static void SummonEnemy(EnemyType enemyType=EnemyType.None)
 	{
 		// since there is no parameter summoned into the method, randomized
-		// the tpye of enemy to be summoned.
+		// the type of enemy to be summoned.
 		if(enemyType == EnemyType.None)
 		{
 			// The picked type may have no free enemy; in that case nothing is summoned on this

@@ -23,7 +23,7 @@ public class GameOverScreenController : MonoBehaviour {
     bool alreadyShown;
     bool okToAnimateLabels;
 
-	int intertitialAdCounter;
+	int interstitialAdCounter;
 
 
 
@@ -31,7 +31,7 @@ public class GameOverScreenController : MonoBehaviour {
     {
         alreadyShown = false;
         scoreCounter = 0;
-		intertitialAdCounter = 0;
+		interstitialAdCounter = 0;
 
         // Subscribed once in Start and removed in OnDestroy, so disabling the screen does not stop
         // the game-over handling.
@@ -147,10 +147,10 @@ public class GameOverScreenController : MonoBehaviour {
 
 		// Requests an ad once the counter reaches a fresh random threshold from 1 to 4
 		// (Random.Range with ints excludes 5). A roll of 1 requests an ad every time.
-		intertitialAdCounter++;
-		if (intertitialAdCounter >= Random.Range(1,5)) {
+		interstitialAdCounter++;
+		if (interstitialAdCounter >= Random.Range(1,5)) {
 			GoogleMobileAdsScript.StartRequestInterstitial();
-			intertitialAdCounter = 0;
+			interstitialAdCounter = 0;
 		}
 
         // Score is clamped at 0 by Game, so this fires only for a game that ended with no points.

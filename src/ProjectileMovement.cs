@@ -20,7 +20,7 @@ public class ProjectileMovement : MonoBehaviour
 	private Vector3 targetPos;
 	private Vector3 vectorToTarget;
 	private float angle;
-	private Quaternion q;
+	private Quaternion rotation;
 	
 	private float posX;
 	private float posY;
@@ -57,10 +57,10 @@ public class ProjectileMovement : MonoBehaviour
 		// Atan2 gives the angle of the vector in degrees; for example, a target straight above
 		// gives 90, so local right then points up.
 		angle = Mathf.Atan2 (vectorToTarget.y, vectorToTarget.x) * Mathf.Rad2Deg;
-		q = Quaternion.AngleAxis (angle, Vector3.forward);
+		rotation = Quaternion.AngleAxis (angle, Vector3.forward);
 		// FollowTarget moves along local right, so this rotation alone sets the direction of
 		// flight.
-		transform.rotation = q;
+		transform.rotation = rotation;
 	}
 
 	/// <summary>

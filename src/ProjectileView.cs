@@ -65,14 +65,14 @@ public class ProjectileView : MonoBehaviour
 		
 		// In screen space (0,0) is the bottom-left corner, so this outlines the camera's view in
 		// red next to the cyan bounds.
-		Vector3 tlCamera = cam.ScreenToWorldPoint(new Vector3(0, 0));
-		Vector3 brCamera = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, cam.pixelHeight));
+		Vector3 minWorldPos = cam.ScreenToWorldPoint(new Vector3(0, 0));
+		Vector3 maxWorldPos = cam.ScreenToWorldPoint(new Vector3(cam.pixelWidth, cam.pixelHeight));
 		
 		Gizmos.color = Color.red;
-		Gizmos.DrawLine(new Vector3(tlCamera.x, tlCamera.y), new Vector3(brCamera.x, tlCamera.y));
-		Gizmos.DrawLine(new Vector3(tlCamera.x, tlCamera.y), new Vector3(tlCamera.x, brCamera.y));
-		Gizmos.DrawLine(new Vector3(tlCamera.x, brCamera.y), new Vector3(brCamera.x, brCamera.y));
-		Gizmos.DrawLine(new Vector3(brCamera.x, tlCamera.y), new Vector3(brCamera.x, brCamera.y));
+		Gizmos.DrawLine(new Vector3(minWorldPos.x, minWorldPos.y), new Vector3(maxWorldPos.x, minWorldPos.y));
+		Gizmos.DrawLine(new Vector3(minWorldPos.x, minWorldPos.y), new Vector3(minWorldPos.x, maxWorldPos.y));
+		Gizmos.DrawLine(new Vector3(minWorldPos.x, maxWorldPos.y), new Vector3(maxWorldPos.x, maxWorldPos.y));
+		Gizmos.DrawLine(new Vector3(maxWorldPos.x, minWorldPos.y), new Vector3(maxWorldPos.x, maxWorldPos.y));
 	}
 
 	/// <summary>

@@ -93,7 +93,7 @@ public class ScoreHUDController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ons the score changed.
+	/// On the score changed.
 	/// This method re-renders the score label each time the 
 	/// counter is increment before the score label is popped
 	/// once again for animation purposes.
