@@ -52,7 +52,7 @@ public class CameraMovementController : MonoBehaviour {
     {
         // Keeps the camera's own z, so only x and y follow the target.
         targetPos = new Vector3(cameraTarget.transform.position.x, cameraTarget.transform.position.y, transform.position.z);
-        transform.position = Vector3.MoveTowards(transform.position, new Vector3(targetPos.x, targetPos.y, targetPos.z), followSpeed * Time.deltaTime);
+        transform.position = Vector3.MoveTowards(transform.position, targetPos, followSpeed * Time.deltaTime);
 
         // The speed returns to 20 once close, so the slow approach happens only once per enable.
         if(followSpeed >= 20 || IsCloseToTarget())

@@ -105,8 +105,6 @@ public class Enemy2Movement : MonoBehaviour
 	
 	void FollowTarget()
 	{
-		Vector2 closestPoint			= new Vector2(targetPos.x, targetPos.y);
-		
 		if(jumpDelay > 0)
 		{
 			// While this counts down the enemy stands still, so the walk clip shows a crouch

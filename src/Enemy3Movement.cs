@@ -134,8 +134,6 @@ public class Enemy3Movement : MonoBehaviour
 	void FollowTarget()
 	{
 		// Target position is refreshed each frame, so hops bend toward the hero as he moves.
-		Vector2 closestPoint			= new Vector2(targetPos.x, targetPos.y);
-		
 		if(jumpDelay > 0)
 		{
 			jumpDelay					-= 1;	

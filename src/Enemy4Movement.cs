@@ -153,8 +153,6 @@ public class Enemy4Movement : MonoBehaviour
 	
 	void FollowTarget()
 	{
-		Vector2 closestPoint			= new Vector2(targetPos.x, targetPos.y);
-		
 		if(jumpDelay > 0)
 		{
 			jumpDelay					-= 1;	

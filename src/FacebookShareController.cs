@@ -81,7 +81,6 @@ public class FacebookShareController : MonoBehaviour
 		{
 			feedProperties = FeedProperties;
 		}
-		var feedLink = FeedLink;
-		FB.Feed(link: feedLink, linkName: FeedLinkName, picture: FeedPicture, linkCaption: FeedLinkCaption, linkDescription: FeedLinkDescription, properties: feedProperties);
+		FB.Feed(link: FeedLink, linkName: FeedLinkName, picture: FeedPicture, linkCaption: FeedLinkCaption, linkDescription: FeedLinkDescription, properties: feedProperties);
 	}
 }

@@ -63,7 +63,7 @@ public class GameOverScreenController : MonoBehaviour {
         okToAnimateLabels = false;
         alreadyShown = false;
         scoreCounter = 0;
-        scoreLabel.text = string.Format("");
+        scoreLabel.text = "";
         newRecord.SetActive(false);
     }
 
@@ -163,7 +163,7 @@ public class GameOverScreenController : MonoBehaviour {
     /// <summary>
     /// WaitForSeconds uses scaled time, so the delay stretches while Time.timeScale is 0.
     /// </summary>
-    System.Collections.IEnumerator DelayShowGameOverScreen()
+    IEnumerator DelayShowGameOverScreen()
     {
         yield return new WaitForSeconds(2f);
 

@@ -21,8 +21,6 @@ public class ProjectileView : MonoBehaviour
 	/// </summary>
 	void CheckProjectilePosition()
 	{
-		Camera cam = Camera.main;
-		
 		bool shouldRecycle = false;
 		
 		// The x and y tests are separate, so leaving the rectangle on either axis is enough to

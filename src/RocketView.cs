@@ -26,7 +26,6 @@ public class RocketView : MonoBehaviour {
 
     void CheckRocketPosition()
     {
-        Camera cameraMain = Camera.main;
         bool reset = false;
 
         // Any single axis outside the bounds is enough to reset. The x and y checks are

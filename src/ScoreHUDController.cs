@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using DG.Tweening;
 
 /// <summary>
@@ -26,7 +25,7 @@ public class ScoreHUDController : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
-		showPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+		showPosition = transform.position;
 		// The hide position is 1 unit to the left of the position placed in the scene.
 		hidePosition = new Vector3(transform.position.x - 1, transform.position.y, transform.position.z);
 		transform.position = hidePosition;
@@ -71,7 +70,7 @@ public class ScoreHUDController : MonoBehaviour
 		scoreLabel.text = "" + GameCore.Game.Score;
 		// The -= in OnDisable removes this handler, because delegates made from the same method
 		// compare as equal.
-		GameCore.Game.OnScoreChanged += new Action<int>(OnScoreChanged);
+		GameCore.Game.OnScoreChanged += OnScoreChanged;
 		
 		if(Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.WindowsWebPlayer)
 		{
@@ -89,7 +88,7 @@ public class ScoreHUDController : MonoBehaviour
 	void OnDisable ()
 	{
 		scoreLabel.text = "" + GameCore.Game.Score;
-		GameCore.Game.OnScoreChanged -= new Action<int>(OnScoreChanged);
+		GameCore.Game.OnScoreChanged -= OnScoreChanged;
 	}
 
 	/// <summary>
@@ -126,7 +125,7 @@ public class ScoreHUDController : MonoBehaviour
 		
 		// The punch size equals the current scale, which the reset above keeps at 1 while a punch
 		// is running.
-		scorePunchTween = scoreLabel.gameObject.transform.DOPunchScale(new Vector3(scoreLabel.gameObject.transform.localScale.x, scoreLabel.gameObject.transform.localScale.y, scoreLabel.gameObject.transform.localScale.z), 1f, 2, 1f);
+		scorePunchTween = scoreLabel.gameObject.transform.DOPunchScale(scoreLabel.gameObject.transform.localScale, 1f, 2, 1f);
 	}
 	
 	/// <summary>

@@ -1,19 +1,20 @@
+using UnityEngine;
 using DG.Tweening;
 
-public class StartleController : UnityEngine.MonoBehaviour
+public class StartleController : MonoBehaviour
 {
-    public UnityEngine.GameObject vein;
-    public UnityEngine.GameObject exclamation;
+    public GameObject vein;
+    public GameObject exclamation;
 
     private void OnEnable()
     {
 
         // Punching by the current scale swells the vein up to double size.
-        DG.Tweening.Tween t = vein.transform.DOPunchScale(new UnityEngine.Vector3(vein.gameObject.transform.localScale.x, vein.gameObject.transform.localScale.y, vein.gameObject.transform.localScale.z), 1, 10, 1);
+        Tween punchTween = vein.transform.DOPunchScale(vein.transform.localScale, 1, 10, 1);
         // Reset on every enable so the grow restarts from 0.4 after Hide.
-        exclamation.transform.localScale = new UnityEngine.Vector3(.4f, .4f, .4f);
-        DG.Tweening.Tween t1 = exclamation.transform.DOScale(new UnityEngine.Vector3(1, 1, 1), 1);
-        t.OnComplete(Hide);
+        exclamation.transform.localScale = new Vector3(.4f, .4f, .4f);
+        exclamation.transform.DOScale(new Vector3(1, 1, 1), 1);
+        punchTween.OnComplete(Hide);
 
     }
 

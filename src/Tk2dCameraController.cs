@@ -57,7 +57,7 @@ public class Tk2dCameraController : MonoBehaviour
 	
 	public void ShakeCamera()
 	{
-		Tween shakeTween = transform.DOPunchPosition(new Vector3(0.5f, 0.5f, 0), 0.5f, 5, 1);
+		transform.DOPunchPosition(new Vector3(0.5f, 0.5f, 0), 0.5f, 5, 1);
 	}
 	
 	private void Update()

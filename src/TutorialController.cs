@@ -69,47 +69,47 @@ public class TutorialController : MonoBehaviour {
 			hero.Play("hero_walk_tutorial");
 
 			// The leading newline shifts this text down one line compared with the other pages.
-			descriptionLabel.text = string.Format("\n Drag finger on screen to move.");
+			descriptionLabel.text = "\n Drag finger on screen to move.";
 			break;
 			
 		case TutorialType.POINT:
 			PointCandy.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("Collect this Candy to Earn Points.");
+			descriptionLabel.text = "Collect this Candy to Earn Points.";
 			break;
 			
 		case TutorialType.SUPERSPEED:
 			SuperSpeedCandy.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("Gives you crazy Speed.");
+			descriptionLabel.text = "Gives you crazy Speed.";
 			break;
 			
 		case TutorialType.GHOST:
 			GhostCandy.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("Collect to be unaffected by anything.");
+			descriptionLabel.text = "Collect to be unaffected by anything.";
 			break;
 			
 		case TutorialType.ENEMY1:
 			Enemy1.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("Jumps at a random direction");
+			descriptionLabel.text = "Jumps at a random direction";
 			break;
 			
 		case TutorialType.ENEMY2:
 			Enemy2.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("Follows you wherever you go.");
+			descriptionLabel.text = "Follows you wherever you go.";
 			break;
 			
 		case TutorialType.ENEMY3:
 			Enemy3.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("Dont let it eat your candy! You will get a -1 point reduction when it does.");
+			descriptionLabel.text = "Dont let it eat your candy! You will get a -1 point reduction when it does.";
 			break;
 			
 		case TutorialType.ENEMY4:
 			Enemy4.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("This big dude follows you when you are near.");
+			descriptionLabel.text = "This big dude follows you when you are near.";
 			break;
 			
 		case TutorialType.ENEMY5:
 			Enemy5.gameObject.SetActive(true);
-			descriptionLabel.text = string.Format("This guy fires projectiles at you.");
+			descriptionLabel.text = "This guy fires projectiles at you.";
 			break;
 
 		default :
