@@ -100,7 +100,7 @@ public class CandyView : MonoBehaviour
 	{	
 		if (collidedObject.name == "Hero")
 		{
-			collidedObject.gameObject.GetComponent<HeroView>().ShowBehavior("hero_eat");
+			collidedObject.gameObject.GetComponent<HeroView>().ShowBehavior(HeroBehavior.EAT);
 			// Toggling the object off and on, then clearing, restarts the particle effect from
 			// scratch even if it was still playing.
 			GameCore.Hero.candyParticle.SetActive(false);

@@ -71,7 +71,7 @@ public class Tk2dCameraController : MonoBehaviour
 		// restarting every frame.
 		if (isDoneCheckingCameraEffect == false)
 		{
-			GameCore.Hero.ShowBehavior("hero_dead");
+			GameCore.Hero.ShowBehavior(HeroBehavior.DEAD);
 			isDoneCheckingCameraEffect = true;
 		}
 		
