@@ -4,12 +4,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job around the play field (JOBS.md 1, 17 to 20 and 22), pressing the scene's buttons.
+/// One test a job around the play field, pressing the scene's buttons.
 /// </summary>
 public class MenuJobTests : SceneTest
 {
 	[Fact]
-	public void Job01_TheSplashSlidesPlaysTheCatFadesAndLoadsMain()
+	public void TheSplashSlidesPlaysTheCatFadesAndLoadsMain()
 	{
 		Engine.LoadLevel("Splash");
 		Commands.Wait(1.6f);
@@ -28,7 +28,7 @@ public class MenuJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job17_TheTutorialPagesThroughNineCardsAndWraps()
+	public void TheTutorialPagesThroughNineCardsAndWraps()
 	{
 		LoadMain();
 		Click("Tutorial");
@@ -56,7 +56,7 @@ public class MenuJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job18_CreditsPauseGameTimeUntilOk()
+	public void CreditsPauseGameTimeUntilOk()
 	{
 		LoadMain();
 		Printed();
@@ -74,7 +74,7 @@ public class MenuJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job19_EachLinkButtonOpensItsOwnAddress()
+	public void EachLinkButtonOpensItsOwnAddress()
 	{
 		LoadMain();
 		int before = Application.openedURLs.Count;
@@ -111,7 +111,7 @@ public class MenuJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job20_ShareSignsInAndPostsTheBestScore()
+	public void ShareSignsInAndPostsTheBestScore()
 	{
 		GameOverWithBestScore();
 		int before = FB.posts.Count;
@@ -140,7 +140,7 @@ public class MenuJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job22_DesktopShowsTheLogoAndHidesSharingAndroidTheOpposite()
+	public void DesktopShowsTheLogoAndHidesSharingAndroidTheOpposite()
 	{
 		Application.platform = RuntimePlatform.WindowsPlayer;
 		StartRound();

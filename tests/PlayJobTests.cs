@@ -3,13 +3,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a gameplay job (JOBS.md 2 to 16 and 21), driven through the host's scene, frames, the
-/// finger and the buttons.
+/// One test a gameplay job, driven through the host's scene, frames, the finger and the buttons.
 /// </summary>
 public class PlayJobTests : SceneTest
 {
 	[Fact]
-	public void Job02_MainMenuShowsThreeSecondsAfterLoading()
+	public void MainMenuShowsThreeSecondsAfterLoading()
 	{
 		Engine.LoadLevel("Main");
 		Commands.Wait(2.9f);
@@ -24,7 +23,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job03_PlayStartsARoundWithTheScoreAndABannerAndAPlacedCandy()
+	public void PlayStartsARoundWithTheScoreAndABannerAndAPlacedCandy()
 	{
 		LoadMain();
 		Printed();
@@ -39,7 +38,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job04_DragWalksTheHeroFasterWithSuperSpeedAndReleaseStopsIt()
+	public void DragWalksTheHeroFasterWithSuperSpeedAndReleaseStopsIt()
 	{
 		StartRound();
 		GameCore.Candy.ResetPosition();
@@ -47,13 +46,13 @@ public class PlayJobTests : SceneTest
 		Commands.Wait(0.25f);
 		float walked = Hero.transform.position.y;
 		Assert.InRange(walked, 0.9f, 1.1f);
-		Assert.Equal("hero_walk", Hero.heroSprite.CurrentClip.name);
+		Assert.Equal(HeroBehavior.WALK, Hero.heroSprite.CurrentClip.name);
 		Assert.True(Vector3.Distance(new Vector3(0, 3, 0), Hero.heroMovement.fingerGlow.transform.position) < 0.1f);
 
 		Commands.Release();
 		Commands.Wait(0.25f);
 		Assert.Equal(walked, Hero.transform.position.y);
-		Assert.Equal("hero_idle", Hero.heroSprite.CurrentClip.name);
+		Assert.Equal(HeroBehavior.IDLE, Hero.heroSprite.CurrentClip.name);
 		Assert.False(Hero.heroMovement.fingerGlow.activeSelf);
 
 		Hero.ActivateSuperSpeed();
@@ -63,7 +62,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job05_EatingAPointCandyScoresAndSummonsAnEnemy()
+	public void EatingAPointCandyScoresAndSummonsAnEnemy()
 	{
 		StartRound();
 		Vector3 candy = GameCore.Candy.transform.position;
@@ -83,7 +82,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job06_ASummonedEnemyAppearsAwayFromTheHeroPoofsThenRunsItsCycle()
+	public void ASummonedEnemyAppearsAwayFromTheHeroPoofsThenRunsItsCycle()
 	{
 		StartRound();
 		EnemySummoner.SummonEnemy(EnemyType.None);
@@ -96,7 +95,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job07_Enemy1JumpsAboutAtRandom()
+	public void Enemy1JumpsAboutAtRandom()
 	{
 		StartRound();
 		Hero.ActivateGhostMode();
@@ -112,7 +111,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job08_TheCandyEaterHopsToTheCandyAndEatsIt()
+	public void TheCandyEaterHopsToTheCandyAndEatsIt()
 	{
 		StartRound();
 		Hero.ActivateGhostMode();
@@ -128,7 +127,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job09_TheFollowerHopsAfterTheHeroAndRestsAfterItsHops()
+	public void TheFollowerHopsAfterTheHeroAndRestsAfterItsHops()
 	{
 		StartRound();
 		Hero.ActivateGhostMode();
@@ -157,7 +156,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job10_Enemy4StartlesInRangeFollowsAndIdlesOutOfRange()
+	public void Enemy4StartlesInRangeFollowsAndIdlesOutOfRange()
 	{
 		StartRound();
 		Hero.ActivateGhostMode();
@@ -186,7 +185,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job11_Enemy5FacesTheHeroAndFiresProjectilesThatGoWhenOutOfBounds()
+	public void Enemy5FacesTheHeroAndFiresProjectilesThatGoWhenOutOfBounds()
 	{
 		StartRound();
 		Hero.ActivateGhostMode();
@@ -225,7 +224,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job12_APowerUpCandyIsPlacedAndEatingItGivesItsPower()
+	public void APowerUpCandyIsPlacedAndEatingItGivesItsPower()
 	{
 		StartRound();
 		GameCore.Candy.ResetPosition();
@@ -245,7 +244,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job13_RocketsFlyInOneAtATimeAndEndTheRoundOnTheHero()
+	public void RocketsFlyInOneAtATimeAndEndTheRoundOnTheHero()
 	{
 		StartRound();
 		GameCore.Candy.ResetPosition();
@@ -278,7 +277,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job14_TouchingAnEnemyEndsTheRoundAndTheGameOverScreenCountsUp()
+	public void TouchingAnEnemyEndsTheRoundAndTheGameOverScreenCountsUp()
 	{
 		StartRound();
 		EatTheCandy();
@@ -288,7 +287,7 @@ public class PlayJobTests : SceneTest
 		Assert.True(WaitUntil(() => GameCore.Game.IsGameOver, 3));
 		Commands.Wait(0.1f);
 
-		Assert.Equal("hero_dead", Hero.heroSprite.CurrentClip.name);
+		Assert.Equal(HeroBehavior.DEAD, Hero.heroSprite.CurrentClip.name);
 		Assert.Equal(1f, Scenes.DeathFlash.value);
 		List<Vector3> camera = new List<Vector3>();
 		WaitUntil(() => { camera.Add(Scenes.MainCamera.transform.position); return false; }, 0.6f);
@@ -312,7 +311,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job15_ANewRecordShowsTheBadgeAndIsSavedAndPosted()
+	public void ANewRecordShowsTheBadgeAndIsSavedAndPosted()
 	{
 		StartRound();
 		EatTheCandy();
@@ -331,7 +330,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job16_PlayAgainStartsANewRoundAndHomeGoesBackToTheMenu()
+	public void PlayAgainStartsANewRoundAndHomeGoesBackToTheMenu()
 	{
 		StartRound();
 		Commands.Touch(3, 3);
@@ -346,7 +345,7 @@ public class PlayJobTests : SceneTest
 		Assert.False(GameCore.Game.IsGameOver);
 		Assert.Equal(0, GameCore.Game.Score);
 		Assert.Equal(Vector3.zero.ToString(), Hero.transform.position.ToString());
-		Assert.Equal("hero_idle", Hero.heroSprite.CurrentClip.name);
+		Assert.Equal(HeroBehavior.IDLE, Hero.heroSprite.CurrentClip.name);
 		Assert.True(GameCore.Candy.transform.position.y > -9);
 		Assert.Contains("music: run_amok (looping)", Printed());
 
@@ -358,7 +357,7 @@ public class PlayJobTests : SceneTest
 	}
 
 	[Fact]
-	public void Job21_TheCameraFollowsTheHeroInsideItsBounds()
+	public void TheCameraFollowsTheHeroInsideItsBounds()
 	{
 		StartRound();
 		GameCore.Candy.ResetPosition();
