@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Enemy2View : MonoBehaviour
 {
-	//IDEAL OBJECT / LEVEL 2
+	//IDLE OBJECT / LEVEL 2
 	public tk2dSpriteAnimator	idleSpriteAnimation;
 	
 	//MOVEMENT OBJECTS
@@ -51,7 +51,7 @@ public class Enemy2View : MonoBehaviour
 	{
 		yield return new WaitForSeconds(3f);
 		
-		//Ideal object / Level 2
+		//Idle object / Level 2
 		idleSpriteAnimation.gameObject.SetActive(false);
 	}
 	

@@ -15,10 +15,10 @@ public class SplashScreenController : MonoBehaviour {
 		alphaCounter = 0;
 		isOkToFade = false;
 
-		var moveAmount = new Vector3(-6.673351E-03f, -1.371021E-01f, this.catSprite.gameObject.transform.localPosition.z);
+		var endPosition = new Vector3(-6.673351E-03f, -1.371021E-01f, this.catSprite.gameObject.transform.localPosition.z);
 
 		// After the 1.5-second slide, the cat clip plays, and its completion starts the fade.
-		this.catSprite.gameObject.transform.DOLocalMove(moveAmount, 1.5f , false).OnComplete(ShowDrasazoSignAnimation);
+		this.catSprite.gameObject.transform.DOLocalMove(endPosition, 1.5f , false).OnComplete(ShowDrasazoSignAnimation);
 
 	}
 
