@@ -92,7 +92,7 @@ public class ScoreHUDController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On the score changed.
+	/// Called when the score changes.
 	/// This method re-renders the score label each time the 
 	/// counter is increment before the score label is popped
 	/// once again for animation purposes.
